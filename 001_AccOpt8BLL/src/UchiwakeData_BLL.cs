@@ -1,6 +1,7 @@
 using System;
 
 using AccOpt8DAL;
+using SqlHelper = AccOpt8DAL.SqlHelper;
 
 namespace AccOpt8BLL
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using AccOpt8DAL.SqlHelper;
-using Common.SqlHelper;
 
 namespace AccOpt8DAL
 {

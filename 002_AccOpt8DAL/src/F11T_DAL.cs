@@ -1,5 +1,4 @@
 using AccOpt8DAL.SqlHelper;
-using Common.SqlHelper;
 using System;
 using System.Data.SqlClient;
 
