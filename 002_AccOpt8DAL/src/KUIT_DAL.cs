@@ -33,8 +33,41 @@ namespace AccOpt8DAL
         /// <param name="kUIT"></param>
         static public bool InsertKUIT_DAL(KUIT kUIT)
         {
-            // Always returns false and touches no database.
-            return false;
+            string queryString = "INSERT INTO KUIT (KUIT_KDAT_No, KUIT_UtiwakeID, KUIT_EditID, KUIT_ZeiFormNo, KUIT_ZeiFormDisp" +
+                                ", KUIT_TableName, KUIT_DetailName, KUIT_UtiwakeName, KUIT_STMT_No, KUIT_MoneySort, KUIT_TLMT_No" +
+                                ", KUIT_Print, KUIT_PrintTitle, KUIT_AllTotalOPT, KUIT_MiniTotalOPT, KUIT_CrlfOPT, KUIT_ZeroLineOPT" +
+                                ", KUIT_SameLineOPT, KUIT_MaxLineCnt, KUIT_TotalLine, KUIT_JiveFormName, KUIT_RecordNo)" +
+                                " VALUES (@nKUIT_KDAT_No, @nKUIT_UtiwakeID, @nKUIT_EditID, @nKUIT_ZeiFormNo, @nKUIT_ZeiFormDisp" +
+                                ", @nKUIT_TableName, @nKUIT_DetailName, @nKUIT_UtiwakeName, @nKUIT_STMT_No, @nKUIT_MoneySort, @nKUIT_TLMT_No" +
+                                ", @nKUIT_Print, @nKUIT_PrintTitle, @nKUIT_AllTotalOPT, @nKUIT_MiniTotalOPT, @nKUIT_CrlfOPT, @nKUIT_ZeroLineOPT" +
+                                ", @nKUIT_SameLineOPT, @nKUIT_MaxLineCnt, @nKUIT_TotalLine, @nKUIT_JiveFormName, @nKUIT_RecordNo)";
+
+            SqlParameter[] queryParams = {
+                new SqlParameter("@nKUIT_KDAT_No", kUIT.KUIT_KDAT_No),
+                new SqlParameter("@nKUIT_UtiwakeID", kUIT.KUIT_UtiwakeID),
+                new SqlParameter("@nKUIT_EditID", kUIT.KUIT_EditID),
+                new SqlParameter("@nKUIT_ZeiFormNo", kUIT.KUIT_ZeiFormNo),
+                new SqlParameter("@nKUIT_ZeiFormDisp", (object)kUIT.KUIT_ZeiFormDisp ?? DBNull.Value),
+                new SqlParameter("@nKUIT_TableName", (object)kUIT.KUIT_TableName ?? DBNull.Value),
+                new SqlParameter("@nKUIT_DetailName", (object)kUIT.KUIT_DetailName ?? DBNull.Value),
+                new SqlParameter("@nKUIT_UtiwakeName", (object)kUIT.KUIT_UtiwakeName ?? DBNull.Value),
+                new SqlParameter("@nKUIT_STMT_No", kUIT.KUIT_STMT_No),
+                new SqlParameter("@nKUIT_MoneySort", kUIT.KUIT_MoneySort),
+                new SqlParameter("@nKUIT_TLMT_No", kUIT.KUIT_TLMT_No),
+                new SqlParameter("@nKUIT_Print", kUIT.KUIT_Print),
+                new SqlParameter("@nKUIT_PrintTitle", (object)kUIT.KUIT_PrintTitle ?? DBNull.Value),
+                new SqlParameter("@nKUIT_AllTotalOPT", kUIT.KUIT_AllTotalOPT),
+                new SqlParameter("@nKUIT_MiniTotalOPT", kUIT.KUIT_MiniTotalOPT),
+                new SqlParameter("@nKUIT_CrlfOPT", kUIT.KUIT_CrlfOPT),
+                new SqlParameter("@nKUIT_ZeroLineOPT", kUIT.KUIT_ZeroLineOPT),
+                new SqlParameter("@nKUIT_SameLineOPT", kUIT.KUIT_SameLineOPT),
+                new SqlParameter("@nKUIT_MaxLineCnt", kUIT.KUIT_MaxLineCnt),
+                new SqlParameter("@nKUIT_TotalLine", kUIT.KUIT_TotalLine),
+                new SqlParameter("@nKUIT_JiveFormName", (object)kUIT.KUIT_JiveFormName ?? DBNull.Value),
+                new SqlParameter("@nKUIT_RecordNo", kUIT.KUIT_RecordNo),
+            };
+
+            return new DBConnection().executeInsertQuery(queryString, queryParams);
         }
 
         /// <summary>
@@ -129,8 +162,14 @@ bResult = connection.executeUpdateQuery(queryString, queryParams);
         /// <returns></returns>
         static public bool DeleteKUIT_DAL(int nKDAT_No, int nKUIT_UtiwakeID)
         {
-            // Always returns false and deletes nothing.
-            return false;
+            string queryString = "DELETE FROM KUIT WHERE KUIT_KDAT_No = @nKDAT_No AND KUIT_UtiwakeID = @nKUIT_UtiwakeID";
+
+            SqlParameter[] queryParams = {
+                new SqlParameter("@nKDAT_No", nKDAT_No),
+                new SqlParameter("@nKUIT_UtiwakeID", nKUIT_UtiwakeID),
+            };
+
+            return new DBConnection().executeDeleteQuery(queryString, queryParams);
         }
 
         /// <summary>

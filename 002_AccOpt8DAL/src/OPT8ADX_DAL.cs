@@ -499,11 +499,6 @@ namespace AccOpt8DAL
 
                 while (iMethodRet == 1)
                 {
-                    if (iMethodRet == -1)
-                    {
-                        break;
-                    }
-
                     // Previous-term detection applies only to the entry whose ID string matches
                     // the currently loaded data set in pData.
                     if (string.Equals(pWork.DatDataIDStr, pData.DatDataIDStr, StringComparison.InvariantCulture))
@@ -590,7 +585,14 @@ namespace AccOpt8DAL
                     iMethodRet = ADXDATAWALKINFO(ref pWork, 1);
                 }
 
-                // Pairs with ADXComCreate at 442. Returns after it leave the component released.
+                // A walk that failed (-1) deletes nothing.
+                if (iMethodRet == -1)
+                {
+                    ADXComRelease();
+                    return (-1);
+                }
+
+                // Pairs with ADXComCreate above. Returns after it leave the component released.
                 iMethodRet = ADXComRelease();
                 if (iMethodRet != 0)
                 {
@@ -603,20 +605,10 @@ namespace AccOpt8DAL
                 long iERRCnt = 0;
 
                 // 登録されていない、または無効化されている場合、企業DATAから削除
-                iMaxCnt = pDATACnt - 1;
-                Int32 jCnt = 0;
-
-                // Walks the table rows against the numbers collected during the walk. The loop
-                // stops at the first row whose KDAT_No matches the number at the current position.
+                // Collects every table row whose KDAT_No is not among the numbers found by the walk.
                 foreach (DataRow row in wTable.Rows)
                 {
-                    if ((Int32)row["KDAT_No"] == iMasterNO[jCnt])
-                    {
-                        break;
-                    }
-                    jCnt += 1;
-
-                    if (jCnt > iMaxCnt)
+                    if (Array.IndexOf(iMasterNO, (long)(Int32)row["KDAT_No"], 0, (int)pDATACnt) < 0)
                     {
                         iERRCnt++;
                         if (iERRCnt > ERRCNT)
@@ -625,8 +617,7 @@ namespace AccOpt8DAL
                             Array.Resize(ref pERRNO, (int)ERRCNT);
 
                         }
-                        object tmp = pERRNO[iERRCnt - 1];
-                        DBtoMemory(ref tmp, row);
+                        pERRNO[iERRCnt - 1] = (Int32)row["KDAT_No"];
 
                     }
                 }
@@ -1063,20 +1054,84 @@ namespace AccOpt8DAL
         #region "KDAT-CRUD"
         public static bool InsertKDAT_DAL(KDAT kDAT)
         {
-            return (false);
+            // KDAT_No is numbered by the server.
+            string strQuery = "INSERT INTO KDAT (KDAT_UseStatus, KDAT_DATT_ID, KDAT_KSHT_SaishinName, KDAT_DATT_KaisyaName, " +
+                              "KDAT_DATT_KishuDate, KDAT_DATT_KimatuDate, KDAT_DATT_Kessanki, KDAT_DATT_Biko, KDAT_AccountOffice) " +
+                              "VALUES (@KDAT_UseStatus, @KDAT_DATT_ID, @KDAT_KSHT_SaishinName, @KDAT_DATT_KaisyaName, " +
+                              "@KDAT_DATT_KishuDate, @KDAT_DATT_KimatuDate, @KDAT_DATT_Kessanki, @KDAT_DATT_Biko, @KDAT_AccountOffice);";
 
+            return new SqlHelper.DBConnection().executeInsertQuery(strQuery, KDATParameters(kDAT));
         }
         public static bool UpdateKDAT_DAL(KDAT kDAT)
         {
-            return (false);
+            string strQuery = "UPDATE KDAT SET KDAT_UseStatus = @KDAT_UseStatus, KDAT_DATT_ID = @KDAT_DATT_ID, " +
+                              "KDAT_KSHT_SaishinName = @KDAT_KSHT_SaishinName, KDAT_DATT_KaisyaName = @KDAT_DATT_KaisyaName, " +
+                              "KDAT_DATT_KishuDate = @KDAT_DATT_KishuDate, KDAT_DATT_KimatuDate = @KDAT_DATT_KimatuDate, " +
+                              "KDAT_DATT_Kessanki = @KDAT_DATT_Kessanki, KDAT_DATT_Biko = @KDAT_DATT_Biko, " +
+                              "KDAT_AccountOffice = @KDAT_AccountOffice WHERE KDAT_No = @KDAT_No;";
+
+            List<SqlParameter> objSqlParameter = new List<SqlParameter>(KDATParameters(kDAT));
+            objSqlParameter.Add(new SqlParameter("@KDAT_No", kDAT.KDAT_No));
+
+            return new SqlHelper.DBConnection().executeUpdateQuery(strQuery, objSqlParameter.ToArray());
         }
         public static bool DeleteKDAT_DAL(string sDATT_Id)
         {
-            return (false);
+            string strQuery = "DELETE FROM KDAT WHERE KDAT_DATT_ID = @KDAT_DATT_ID;";
+
+            return new SqlHelper.DBConnection().executeDeleteQuery(strQuery, DATTIDParameter(sDATT_Id));
         }
         public static KDAT DetailKDAT_DAL(string sDATT_Id)
         {
-            return null;
+            string strQuery = "SELECT * FROM KDAT WHERE KDAT_DATT_ID = @KDAT_DATT_ID;";
+
+            DataTable tb = new SqlHelper.DBConnection().executeSelectQuery(strQuery, DATTIDParameter(sDATT_Id));
+            if (tb == null || tb.Rows.Count == 0)
+            {
+                return null;
+            }
+
+            DataRow dr = tb.Rows[0];
+            KDAT kDAT = new KDAT();
+            kDAT.KDAT_No = Convert.ToInt32(dr["KDAT_No"]);
+            kDAT.KDAT_UseStatus = Convert.ToInt32(dr["KDAT_UseStatus"]);
+            kDAT.KDAT_DATT_ID = (Byte[])dr["KDAT_DATT_ID"];
+            kDAT.KDAT_KSHT_SaishinName = Convert.ToString(dr["KDAT_KSHT_SaishinName"]);
+            kDAT.KDAT_DATT_KaisyaName = Convert.ToString(dr["KDAT_DATT_KaisyaName"]);
+            kDAT.KDAT_DATT_KishuDate = Convert.ToInt32(dr["KDAT_DATT_KishuDate"]);
+            kDAT.KDAT_DATT_KimatuDate = Convert.ToInt32(dr["KDAT_DATT_KimatuDate"]);
+            kDAT.KDAT_DATT_Kessanki = Convert.ToInt16(dr["KDAT_DATT_Kessanki"]);
+            kDAT.KDAT_DATT_Biko = Convert.ToString(dr["KDAT_DATT_Biko"]);
+            kDAT.KDAT_AccountOffice = Convert.ToString(dr["KDAT_AccountOffice"]);
+            return kDAT;
+        }
+
+        private static SqlParameter[] KDATParameters(KDAT kDAT)
+        {
+            return new SqlParameter[] {
+                    new SqlParameter("@KDAT_UseStatus", kDAT.KDAT_UseStatus),
+                    new SqlParameter("@KDAT_DATT_ID", SqlDbType.Binary, 16) { Value = kDAT.KDAT_DATT_ID },
+                    new SqlParameter("@KDAT_KSHT_SaishinName", (object)kDAT.KDAT_KSHT_SaishinName ?? DBNull.Value),
+                    new SqlParameter("@KDAT_DATT_KaisyaName", (object)kDAT.KDAT_DATT_KaisyaName ?? DBNull.Value),
+                    new SqlParameter("@KDAT_DATT_KishuDate", kDAT.KDAT_DATT_KishuDate),
+                    new SqlParameter("@KDAT_DATT_KimatuDate", kDAT.KDAT_DATT_KimatuDate),
+                    new SqlParameter("@KDAT_DATT_Kessanki", kDAT.KDAT_DATT_Kessanki),
+                    new SqlParameter("@KDAT_DATT_Biko", (object)kDAT.KDAT_DATT_Biko ?? DBNull.Value),
+                    new SqlParameter("@KDAT_AccountOffice", (object)kDAT.KDAT_AccountOffice ?? DBNull.Value)
+                };
+        }
+
+        /// <summary>
+        /// The data-set ID comes as "0x" and 32 hex digits, as GUIDConvert writes it.
+        /// </summary>
+        private static SqlParameter[] DATTIDParameter(string sDATT_Id)
+        {
+            Byte[] id = new Byte[16];
+            for (int i = 0; i < 16; i++)
+            {
+                id[i] = Convert.ToByte(sDATT_Id.Substring(2 + i * 2, 2), 16);
+            }
+            return new SqlParameter[] { new SqlParameter("@KDAT_DATT_ID", SqlDbType.Binary, 16) { Value = id } };
         }
         #endregion
 

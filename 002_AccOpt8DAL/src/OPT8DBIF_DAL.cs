@@ -182,7 +182,7 @@ namespace AccOpt8DAL
                         }
                         else
                         {
-                            irc = -1;
+                            irc = CreateDB();
                         }
                     }
                     else
@@ -210,6 +210,29 @@ namespace AccOpt8DAL
             }
         }
 
+
+        /// <summary>
+        /// データベース作成
+        /// </summary>
+        /// <returns>成功0/失敗-1</returns>
+        private int CreateDB()
+        {
+            try
+            {
+                // データベース名を指定しないコネクションで作成する
+                using (SqlConnection iniConn = new SqlConnection(DBIniCnctStr))
+                using (SqlCommand createCommand = new SqlCommand("CREATE DATABASE [" + objSQLDB.SQLDBNAME + "]", iniConn))
+                {
+                    iniConn.Open();
+                    createCommand.ExecuteNonQuery();
+                }
+                return 0;
+            }
+            catch
+            {
+                return -1;
+            }
+        }
 
         /// <summary>
         /// テーブル作成
