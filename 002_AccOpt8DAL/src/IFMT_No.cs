@@ -1,7 +1,7 @@
 namespace AccOpt8DAL
 {
 	/// <summary>
-	/// IFMT_No of the fields of form 8 (layout 800).
+	/// IFMT_No of the fields of form 8 (its base layout, EditID 8).
 	/// </summary>
 	public enum IFMT_No_F08
 	{

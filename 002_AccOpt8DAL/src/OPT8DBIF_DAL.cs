@@ -226,6 +226,8 @@ namespace AccOpt8DAL
                     iniConn.Open();
                     createCommand.ExecuteNonQuery();
                 }
+                // プールに残った接続エラーを捨てて、作成したデータベースを開けるようにする
+                SqlConnection.ClearPool(conn);
                 return 0;
             }
             catch
