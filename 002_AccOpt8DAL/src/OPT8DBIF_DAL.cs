@@ -1553,7 +1553,11 @@ namespace AccOpt8DAL
                 {
                     //レコード確認
                     DataTable = executeSelectQuery(iSQL);
-                    if (DataTable != null && DataTable.Rows.Count == 0)
+                    if (DataTable == null)
+                    {
+                        return -1;
+                    }
+                    if (DataTable.Rows.Count == 0)
                     {
                         return 0;
                     }
