@@ -226,6 +226,8 @@ namespace AccOpt8BLL
                     }
                     else
                     {
+                        // A plain title field before this one already put a term in both lists.
+                        if (strSqlOrder.Length > "ORDER BY ".Length) { strSqlGroup += ","; strSqlOrder += ","; }
                         strSqlGroup = strSqlGroup + "CBIT.CBIT_ListNo" + "," + strTableName + "." + strTitleFieldName[i] + " ";
                         strSqlOrder = strSqlOrder + T02List + " ";
                         strSqlList = strSqlList + ",CBIT.CBIT_ListNo AS " + T02List + " ";
@@ -237,8 +239,9 @@ namespace AccOpt8BLL
                 }
                 else
                 {
-                    // Adds a comma only when an ORDER BY term already exists, so the first term is
-                    // not preceded by one.
+                    // Adds a comma only when a GROUP BY or ORDER BY term already exists, so the
+                    // first term is not preceded by one.
+                    if (strSqlGroup.Length > "GROUP BY ".Length) strSqlGroup += ",";
                     if (strSqlOrder.Length > "ORDER BY ".Length) strSqlOrder += ",";
                     strSqlGroup = strSqlGroup + strTableName + "." + strTitleFieldName[i] + " ";
                     strSqlOrder = strSqlOrder + strTableName + "." + strTitleFieldName[i] + " ";
@@ -344,9 +347,11 @@ namespace AccOpt8BLL
                   {
                       if (nMoneySort == true)
                       {
+                          // The keys before the 0 stay in the query, with their joins.
+                          if (strSqlOrder.Length > "ORDER BY ".Length) strSqlOrder += ",";
                           strSqlOrder = strSqlOrder + strTableName + "." + strTableName + "_Money DESC ;";
 
-                          strRet = strSqlList + strSqlTabOrJoin + strSqlWhere + strSqlOrder;
+                          strRet = strSqlList + strSqlTabOrJoin + strSqlJoin[0] + strSqlJoin[1] + strSqlJoin[2] + strSqlJoin[3] + strSqlWhere + strSqlOrder;
                       }
                       else
                       {
