@@ -77,9 +77,9 @@ namespace AccOpt8DAL
     #endregion
 
     /// <summary>
-    /// Form positions 3 and 4 are Relate and Address, which is the reverse of the list order.
-    /// F13T_Reason and F13T_Kind have no position, and any unmapped number returns F13T_KDAT_No. A
-    /// null string field throws when T is a value type.
+    /// Form positions 3 and 4 are Relate and Address, the reverse of the column order.
+    /// F13T_Reason has no position, and any unmapped number returns F13T_KDAT_No. A null string
+    /// field throws when T is a value type.
     /// </summary>
     public T GetValueByIFMTNo<T>(int nIFMTNo)
     {

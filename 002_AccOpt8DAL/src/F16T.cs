@@ -39,10 +39,11 @@ namespace AccOpt8DAL
                     return (T)Convert.ChangeType(F16T_Job, typeof(T));
                 case 3:
                     return (T)Convert.ChangeType(F16T_Name, typeof(T));
+                // As layouts 16 and 1600 order them: the relation before the address.
                 case 4:
-                    return (T)Convert.ChangeType(F16T_Address, typeof(T));
-                case 5:
                     return (T)Convert.ChangeType(F16T_Relate, typeof(T));
+                case 5:
+                    return (T)Convert.ChangeType(F16T_Address, typeof(T));
                 case 6:
                     return (T)Convert.ChangeType(F16T_Work, typeof(T));
                 case 7:

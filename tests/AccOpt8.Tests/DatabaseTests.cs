@@ -41,6 +41,9 @@ namespace AccOpt8.Tests
             long no = TestDatabase.AddDataSet(db, 1);
 
             Assert.Equal(21, TestDatabase.Count(db, "SELECT * FROM KUIT WHERE KUIT_KDAT_No = " + no));
+            db.executeUpdateQuery("UPDATE KUIT SET KUIT_TotalLine = 0");
+            Assert.Equal(0, db.InitKUIT_TotalLine(no));
+            Assert.Equal(0, TestDatabase.Count(db, "SELECT * FROM KUIT, KUMT WHERE KUIT_EditID = KUMT_EditID AND KUIT_TotalLine <> KUMT_TotalLine"));
             long dupNo = 0, use = 0;
             Assert.Equal(-2, db.AddData(TestDatabase.Id(1), ref dupNo, 1, ref use));
 
