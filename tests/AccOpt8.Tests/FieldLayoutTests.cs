@@ -14,20 +14,6 @@ namespace AccOpt8.Tests
     // layouts (n x 100 + 2200) the newer one; form 21 uses F20T.
     public class FieldLayoutTests
     {
-        // A line with a value of its own in every property.
-        static object Line(string table)
-        {
-            object line = Activator.CreateInstance(typeof(F10T).Assembly.GetType("AccOpt8DAL." + table));
-            int i = 0;
-            foreach (PropertyInfo p in line.GetType().GetProperties())
-            {
-                i++;
-                p.SetValue(line, p.PropertyType == typeof(string) ? $"{table}-{i}" : p.PropertyType == typeof(int) ? 20240100 + i
-                    : p.PropertyType == typeof(decimal) ? 1000m + i : p.PropertyType == typeof(double) ? 0.5 + i : (object)true);
-            }
-            return line;
-        }
-
         [Fact]
         public void EveryFieldOfEveryLayoutGivesItsColumn()
         {
@@ -45,7 +31,7 @@ namespace AccOpt8.Tests
                 }
                 bool newer = editID > 2200;
                 string table = $"F{Math.Min(newer ? editID / 100 - 22 : editID < 100 ? editID : editID / 100, 20):00}T";
-                object line = Line(table);
+                object line = TestDatabase.Line(table);
                 MethodInfo get = line.GetType().GetMethod("GetValueByIFMTNo").MakeGenericMethod(typeof(object));
                 Assert.True(!newer || get.GetParameters().Length == 2, $"{editID}: {table} has one numbering only");
                 object value = get.Invoke(line, get.GetParameters().Length == 1 ? new object[] { no } : new object[] { no, newer });

@@ -33,15 +33,12 @@ namespace AccOpt8.Tests
         // A line of form n with a value of its own in every field; seed tells lines and updates apart.
         object Line(int n, int lineNo, int seed)
         {
-            object line = Activator.CreateInstance(typeof(F10T).Assembly.GetType($"AccOpt8DAL.F{n:00}T"));
-            int i = seed;
+            object line = TestDatabase.Line($"F{n:00}T", seed);
             foreach (PropertyInfo p in line.GetType().GetProperties())
             {
-                i++;
-                object value = p.Name.EndsWith("_KDAT_No") ? no : p.Name.EndsWith("_UtiwakeID") ? n : p.Name.EndsWith("_LineNo") ? lineNo
-                    : p.PropertyType == typeof(string) ? $"F{n}-{i}" : p.PropertyType == typeof(int) ? 20240100 + i
-                    : p.PropertyType == typeof(decimal) ? 1000m + i : p.PropertyType == typeof(double) ? 0.5 + i : (object)(seed == 0);
-                p.SetValue(line, value);
+                if (p.Name.EndsWith("_KDAT_No")) p.SetValue(line, no);
+                else if (p.Name.EndsWith("_UtiwakeID")) p.SetValue(line, n);
+                else if (p.Name.EndsWith("_LineNo")) p.SetValue(line, lineNo);
             }
             return line;
         }

@@ -45,6 +45,21 @@ namespace AccOpt8.Tests
             return no;
         }
 
+        // A line of the form class named table with a value of its own in every property; seed
+        // tells lines apart, and a bool is true only for seed 0.
+        public static object Line(string table, int seed = 0)
+        {
+            object line = Activator.CreateInstance(typeof(F10T).Assembly.GetType("AccOpt8DAL." + table));
+            int i = seed;
+            foreach (System.Reflection.PropertyInfo p in line.GetType().GetProperties())
+            {
+                i++;
+                p.SetValue(line, p.PropertyType == typeof(string) ? $"{table}-{i}" : p.PropertyType == typeof(int) ? 20240100 + i
+                    : p.PropertyType == typeof(decimal) ? 1000m + i : p.PropertyType == typeof(double) ? 0.5 + i : (object)(seed == 0));
+            }
+            return line;
+        }
+
         public static string Id(int id) => "0x" + id.ToString("X32");
 
         public static DataTable Select(OPT8DBIF_DAL db, string sql) => db.executeSelectQuery(sql);
