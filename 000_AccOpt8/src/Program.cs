@@ -61,7 +61,17 @@ namespace AccOpt8
 
             Show("データベースを開きます: " + adx.SQLServer);
             OPT8DBIF_DAL db = new OPT8DBIF_DAL();
-            if (db.InitDB(ref adx) != 0 || db.OpenDB() != 0)
+            int nOpen;
+            try
+            {
+                nOpen = db.InitDB(ref adx) != 0 ? -1 : db.OpenDB();
+            }
+            catch (Exception)
+            {
+                // Without a display OpenDB's own message box throws; the one below then tells why.
+                nOpen = -1;
+            }
+            if (nOpen != 0)
             {
                 Show("データベースを開けません: " + OPT8DBIF_DAL.CurDB);
                 try

@@ -214,9 +214,7 @@ namespace AccOpt8BLL
                         // Access-style SQL.
                         strSqlJoin[nCntJoin] = strSqlJoin[nCntJoin] + ") ";
                         nCountFieldNo = 0;
-                        // Ufield accumulates across iterations and is never reset here. With a
-                        // third combo field, the opening parentheses from the earlier pass remain
-                        // in the string.
+                        Ufield = "";
                         for (k = 0; k <= nCntJoin - 1; k++)
                         {
                             Ufield += "(";

@@ -71,9 +71,9 @@ namespace AccOpt8DAL
         /// </summary>
         public List<string> GetListData()
         {
-            return new List<string>() {F16T_Post, F16T_Job, F16T_Name, F16T_Address
-, F16T_Relate, F16T_Work, F16T_Return.ToString(), F16T_SyoyoCin.ToString()
-, F16T_SyoyoC.ToString(), F16T_SyoyoR.ToString(), F16T_Money.ToString()
+            return new List<string>() {F16T_Post, F16T_Job, F16T_Name, F16T_Relate
+, F16T_Address, F16T_Work, F16T_Money.ToString(), F16T_SyoyoCin.ToString()
+, F16T_SyoyoC.ToString(), F16T_SyoyoR.ToString(), F16T_Return.ToString()
 , F16T_TotalOut.ToString() ,F16T_Taisyoku.ToString()};
         }
 

@@ -1096,13 +1096,13 @@ namespace AccOpt8DAL
             kDAT.KDAT_No = Convert.ToInt32(dr["KDAT_No"]);
             kDAT.KDAT_UseStatus = Convert.ToInt32(dr["KDAT_UseStatus"]);
             kDAT.KDAT_DATT_ID = (Byte[])dr["KDAT_DATT_ID"];
-            kDAT.KDAT_KSHT_SaishinName = Convert.ToString(dr["KDAT_KSHT_SaishinName"]);
-            kDAT.KDAT_DATT_KaisyaName = Convert.ToString(dr["KDAT_DATT_KaisyaName"]);
-            kDAT.KDAT_DATT_KishuDate = Convert.ToInt32(dr["KDAT_DATT_KishuDate"]);
-            kDAT.KDAT_DATT_KimatuDate = Convert.ToInt32(dr["KDAT_DATT_KimatuDate"]);
-            kDAT.KDAT_DATT_Kessanki = Convert.ToInt16(dr["KDAT_DATT_Kessanki"]);
-            kDAT.KDAT_DATT_Biko = Convert.ToString(dr["KDAT_DATT_Biko"]);
-            kDAT.KDAT_AccountOffice = Convert.ToString(dr["KDAT_AccountOffice"]);
+            if (!dr.IsNull("KDAT_KSHT_SaishinName")) kDAT.KDAT_KSHT_SaishinName = Convert.ToString(dr["KDAT_KSHT_SaishinName"]);
+            if (!dr.IsNull("KDAT_DATT_KaisyaName")) kDAT.KDAT_DATT_KaisyaName = Convert.ToString(dr["KDAT_DATT_KaisyaName"]);
+            if (!dr.IsNull("KDAT_DATT_KishuDate")) kDAT.KDAT_DATT_KishuDate = Convert.ToInt32(dr["KDAT_DATT_KishuDate"]);
+            if (!dr.IsNull("KDAT_DATT_KimatuDate")) kDAT.KDAT_DATT_KimatuDate = Convert.ToInt32(dr["KDAT_DATT_KimatuDate"]);
+            if (!dr.IsNull("KDAT_DATT_Kessanki")) kDAT.KDAT_DATT_Kessanki = Convert.ToInt16(dr["KDAT_DATT_Kessanki"]);
+            if (!dr.IsNull("KDAT_DATT_Biko")) kDAT.KDAT_DATT_Biko = Convert.ToString(dr["KDAT_DATT_Biko"]);
+            if (!dr.IsNull("KDAT_AccountOffice")) kDAT.KDAT_AccountOffice = Convert.ToString(dr["KDAT_AccountOffice"]);
             return kDAT;
         }
 

@@ -390,6 +390,8 @@ namespace AccOpt8DAL
 
             if (iName != "") strSql = strSql + ",IFMT_Name='" + iName + "'";
 
+            if (iLength != 0) strSql = strSql + ",IFMT_Length='" + iLength.ToString() + "'";
+
             if (iDBFieldNo != 0) strSql = strSql + ",IFMT_DBFieldNo='" + iDBFieldNo.ToString() + "'";
 
 

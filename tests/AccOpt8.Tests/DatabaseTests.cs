@@ -1,3 +1,5 @@
+using System.Data;
+using System.Linq;
 using AccOpt8DAL;
 using Xunit;
 
@@ -26,6 +28,13 @@ namespace AccOpt8.Tests
             int nRows = TestDatabase.Count(db, "SELECT * FROM IFMT");
             Assert.Equal(0, db.OpenDB());
             Assert.Equal(nRows, TestDatabase.Count(db, "SELECT * FROM IFMT"));
+
+            // A layout 16 from before field 13 gets it, and its fields 7 and 11 their lengths.
+            db.executeUpdateQuery("DELETE FROM IFMT WHERE IFMT_KUIT_EditID = 16 AND IFMT_No = 13");
+            db.executeUpdateQuery("UPDATE IFMT SET IFMT_Length = 99 WHERE IFMT_KUIT_EditID = 16");
+            Assert.Equal(0, db.OpenDB());
+            DataTable lengths = TestDatabase.Select(db, "SELECT IFMT_Length FROM IFMT WHERE IFMT_KUIT_EditID = 16 AND IFMT_No IN (7, 11, 13) ORDER BY IFMT_No");
+            Assert.Equal("12,11,11", string.Join(",", lengths.Rows.Cast<DataRow>().Select(r => r[0])));
 
             // Once detached, the database is gone: a LAN client may not create it.
             Assert.Equal(0, db.DettachDB());

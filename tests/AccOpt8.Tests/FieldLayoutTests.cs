@@ -40,6 +40,11 @@ namespace AccOpt8.Tests
                 {
                     wrong.Add($"{editID}/{no} {column}: {value}");
                 }
+                // F16T's GetListData gives the fields in the order of their numbers.
+                if (editID == 16 && ((F16T)line).GetListData()[no - 1] != Convert.ToString(value))
+                {
+                    wrong.Add($"{editID}/{no} GetListData");
+                }
                 layouts.Add(editID);
             }
             Assert.Empty(wrong);

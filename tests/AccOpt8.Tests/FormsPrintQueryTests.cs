@@ -64,9 +64,10 @@ namespace AccOpt8.Tests
             Assert.Equal("", UchiwakeData_BLL.MakeSQL_Sort(kuit, "0"));
         }
 
-        // Form 1: bank and branch are both combo fields, so the second one joins CBIT again as CBIT_1.
+        // Form 1: bank, branch and kind are combo fields, so the second one joins CBIT again as
+        // CBIT_1 and the third as CBIT_2.
         [Fact]
-        public void TwoComboFieldsJoinTheirListsTwice()
+        public void EachComboFieldJoinsItsList()
         {
             OPT8DBIF_DAL db = TestDatabase.Open("TFQRY1", out _, upgrade: false);
             int no = (int)TestDatabase.AddDataSet(db, 1);
@@ -74,10 +75,12 @@ namespace AccOpt8.Tests
             CBIT_DAL.InsertCBITByID(no, 23, 2, "A銀行");
             CBIT_DAL.InsertCBITByID(no, 24, 1, "本店");
             CBIT_DAL.InsertCBITByID(no, 24, 2, "駅前");
-            var lines = new[] { ("A銀行", "本店", 10m), ("Z銀行", "駅前", 20m), ("Z銀行", "本店", 40m), ("A銀行", "本店", 80m) };
+            CBIT_DAL.InsertCBITByID(no, 1, 1, "普通");
+            CBIT_DAL.InsertCBITByID(no, 1, 2, "当座");
+            var lines = new[] { ("A銀行", "本店", 10m, "当座"), ("Z銀行", "駅前", 20m, "普通"), ("Z銀行", "本店", 40m, "普通"), ("A銀行", "本店", 80m, "普通") };
             for (int i = 0; i < lines.Length; i++)
             {
-                Assert.True(F01T_DAL.InsertByUtiwakeID(new F01T { F01T_KDAT_No = no, F01T_KUIT_UtiwakeID = 1, F01T_LineNo = i + 1, F01T_Bank = lines[i].Item1, F01T_Branch = lines[i].Item2, F01T_Money = lines[i].Item3, F01T_LastIndex = i == 3 }));
+                Assert.True(F01T_DAL.InsertByUtiwakeID(new F01T { F01T_KDAT_No = no, F01T_KUIT_UtiwakeID = 1, F01T_LineNo = i + 1, F01T_Bank = lines[i].Item1, F01T_Branch = lines[i].Item2, F01T_Money = lines[i].Item3, F01T_Kind = lines[i].Item4, F01T_LastIndex = i == 3 }));
             }
             Assert.Equal("F01T_Bank", UtiwakeData_DAL.GetColumnNameByTableNameWithDBFieldNo("F01T", 4));
 
@@ -85,6 +88,9 @@ namespace AccOpt8.Tests
             Assert.Equal(new object[] { "Z銀行", "Z銀行", "A銀行" }, Column(tb, "F01T_Bank"));
             Assert.Equal(new object[] { "本店", "駅前", "本店" }, Column(tb, "F01T_Branch"));
             Assert.Equal(new[] { 40m, 20m, 90m }, Totals(tb));
+            tb = UtiwakeData_DAL.GetUtiwakeDataMiniTotal(UchiwakeData_BLL.MakeSQL("F01T", 0, no, 1, 1, "1,2,3"), no, 1);
+            Assert.Equal(new object[] { "普通", "普通", "普通", "当座" }, Column(tb, "F01T_Kind"));
+            Assert.Equal(new[] { 40m, 20m, 80m, 10m }, Totals(tb));
 
             var kuit = new KUIT { KUIT_KDAT_No = no, KUIT_UtiwakeID = 1, KUIT_EditID = 1, KUIT_TableName = "F01T" };
             tb = UtiwakeData_DAL.GetUtiwakeDataSort(UchiwakeData_BLL.MakeSQL_Sort(kuit, "1,2"));

@@ -32,6 +32,13 @@ namespace AccOpt8.Tests
 
             Assert.True(KDAT_DAL.DeleteKDAT_DAL(text));
             Assert.Null(KDAT_DAL.DetailKDAT_DAL(text));
+
+            // A data set that AddData has just registered has only its ID and use state.
+            long no = 0, use = 0;
+            Assert.Equal(0, db.AddData(TestDatabase.Id(1), ref no, 1, ref use));
+            KDAT added = KDAT_DAL.DetailKDAT_DAL(TestDatabase.Id(1));
+            Assert.Equal(new[] { no, 1, 0 }, new long[] { added.KDAT_No, added.KDAT_UseStatus, added.KDAT_DATT_KishuDate });
+            Assert.Null(added.KDAT_DATT_KaisyaName);
         }
 
         [Fact]
