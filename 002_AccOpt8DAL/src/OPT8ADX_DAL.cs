@@ -641,42 +641,6 @@ namespace AccOpt8DAL
         }
 
 
-        /// <summary>
-        /// The type check uses the DataRow object itself and not the value of a column.
-        /// </summary>
-        private void DBtoMemory(ref object iMemory, DataRow iFields)
-        {
-            object wkMemory;
-            TypeCode typeCode = Type.GetTypeCode(iFields.GetType());
-            switch (typeCode)
-            {
-                case TypeCode.Char:
-                case TypeCode.SByte:
-                case TypeCode.Byte:
-                    if (!iFields.IsNull("KDAT_No"))
-                    {
-                        iMemory = "";
-                    }
-                    else
-                    {
-                        wkMemory = iFields;
-                        iMemory = wkMemory;
-                    }
-                    break;
-                default:
-                    if (!iFields.IsNull("KDAT_No"))
-                    {
-                        iMemory = 0;
-                    }
-                    else
-                    {
-                        wkMemory = iFields;
-                        iMemory = wkMemory;
-                    }
-                    break;
-            }
-        }
-
         // ファイル出力メソッド(シリアライズ)
         public int ADXDATAFilePut(string strFileFullPath, ADXDATA[] wData)
         {
