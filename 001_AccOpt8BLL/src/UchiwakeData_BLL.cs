@@ -112,14 +112,13 @@ namespace AccOpt8BLL
         /// <summary>
         /// strFieldnoSTR is a comma-separated list of single-digit field numbers, for example
         /// "1,3". Commas are skipped and every other character is read as one digit, so "12" counts
-        /// as two fields. nTitleFieldNo holds 5 slots but strTitleFieldName holds only 4, so a
-        /// fifth field overflows the name array.
+        /// as two fields. nTitleFieldNo and strTitleFieldName hold 5 slots each.
         /// </summary>
         public static string MakeSQL(string strTableName, int nModeFilter, int nKDATNo, int nUtiwakeID, int nEditID, string strFieldnoSTR)
         {
             int nFieldCnt;
             int[] nTitleFieldNo = new int[5];
-            string[] strTitleFieldName = new string[4];
+            string[] strTitleFieldName = new string[5];
             int index = 0;
 
             string strSqlList = null;
@@ -188,8 +187,9 @@ namespace AccOpt8BLL
                 strSqlList = strSqlList + strTableName + "." + strTitleFieldName[i];
 
                 // Title columns join the OR group, so a row whose amounts are all zero is still
-                // kept when any title field is not null.
-                strSqlWhere2 = strSqlWhere2 + " " + "OR ";
+                // kept when any title field is not null. With no amount fields the group is still
+                // empty, so the first term takes no OR.
+                if (strSqlWhere2.Length > " AND (".Length) strSqlWhere2 = strSqlWhere2 + " " + "OR ";
                 strSqlWhere2 = strSqlWhere2 + strTableName + "." + strTitleFieldName[i] + " IS NOT NULL ";
 
 

@@ -206,9 +206,6 @@ namespace AccOpt8DAL
       }
     }
 
-    /// <summary>
-    /// The SET list does not include F13T_Reason.
-    /// </summary>
     public static bool UpdateDataByLineNo(F13T objF13TData)
     {
       bool bResult = true;
@@ -217,7 +214,7 @@ namespace AccOpt8DAL
         {
           string strQuery = @"UPDATE F13T SET F13T_LastIndex = @LastIndex, F13T_Kind = @Kind,
                               F13T_Name = @Name, F13T_Relate = @Relate, F13T_Address = @Address,F13T_Money = @Money,
-                              F13T_Interst = @Interest, F13T_Rate = @Rate,
+                              F13T_Interst = @Interest, F13T_Rate = @Rate, F13T_Reason = @Reason,
                               F13T_Tanpo = @Tanpo WHERE F13T_KDAT_No = @KDAT_No
                               AND F13T_KUIT_UtiwakeID = @UtiwakeID AND F13T_LineNo = @LineNo;";
 
@@ -235,6 +232,7 @@ namespace AccOpt8DAL
             new SqlParameter("@Money", objF13TData.F13T_Money == decimal.Zero ? (Object) DBNull.Value : (Object) objF13TData.F13T_Money),
             new SqlParameter("@Interest", objF13TData.F13T_Interst == decimal.Zero ? (Object) DBNull.Value : (Object) objF13TData.F13T_Interst),
             new SqlParameter("@Rate", objF13TData.F13T_Rate == 0 ? (Object) DBNull.Value : (Object) objF13TData.F13T_Rate),
+            new SqlParameter("@Reason", !string.IsNullOrEmpty(objF13TData.F13T_Reason) ? (Object) objF13TData.F13T_Reason : (Object) DBNull.Value),
             new SqlParameter("@Tanpo", !string.IsNullOrEmpty(objF13TData.F13T_Tanpo) ? (Object) objF13TData.F13T_Tanpo : (Object) DBNull.Value)
           };
 

@@ -119,12 +119,10 @@ namespace AccOpt8DAL
             bool bResult = true;
             try
             {
-                // F05T_Reason is not in the SET list, so this update never changes the reason
-                // column; only the insert writes it.
                 string strSQL = "UPDATE F05T SET " +
                     "F05T_LastIndex = @LastIndex, " +
                     "F05T_Kind = @Kind, F05T_Name = @Name, F05T_Relate = @Relate, F05T_Address = @Address, " +
-                    "F05T_Money = @Money, F05T_Interest = @Interest, F05T_Rate = @Rate, F05T_Tanpo = @Tanpo, F05T_Number = @Number " +
+                    "F05T_Money = @Money, F05T_Interest = @Interest, F05T_Rate = @Rate, F05T_Reason = @Reason, F05T_Tanpo = @Tanpo, F05T_Number = @Number " +
                     " WHERE F05T_KDAT_No = @KDAT_No AND F05T_KUIT_UtiwakeID = @UtiwakeID AND F05T_LineNo = @LineNo;";
 
                 DBConnection dbConnection = new DBConnection();
@@ -140,6 +138,7 @@ namespace AccOpt8DAL
                     new SqlParameter("@Money", (objF05TData.F05T_Money == 0) ? (object)DBNull.Value : (object)objF05TData.F05T_Money),
                     new SqlParameter("@Interest", (objF05TData.F05T_Interest == 0) ? (object)DBNull.Value : (object)objF05TData.F05T_Interest),
                     new SqlParameter("@Rate", (objF05TData.F05T_Rate == 0) ? (object)DBNull.Value : (object)objF05TData.F05T_Rate),
+                    new SqlParameter("@Reason", string.IsNullOrEmpty(objF05TData.F05T_Reason) ? (object)DBNull.Value : objF05TData.F05T_Reason),
                     new SqlParameter("@Tanpo", string.IsNullOrEmpty(objF05TData.F05T_Tanpo) ? (object)DBNull.Value : objF05TData.F05T_Tanpo),
                     new SqlParameter("@Number", string.IsNullOrEmpty(objF05TData.F05T_Number) ? (object)DBNull.Value : objF05TData.F05T_Number)
                 };

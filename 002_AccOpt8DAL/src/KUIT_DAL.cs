@@ -112,21 +112,21 @@ namespace AccOpt8DAL
 DBConnection connection = new DBConnection();
 
 // An empty ZeiFormDisp or DetailName is stored as NULL rather than as an empty string. The other
-// strings are passed as they are.
+// strings are passed as they are, a null one as NULL.
 SqlParameter[] queryParams = {
     new SqlParameter("@nNewSTMT_No", kUIT.KUIT_KDAT_No),
     new SqlParameter ("@nNewKUIT_UtiwakeID", kUIT.KUIT_UtiwakeID),
     new SqlParameter("@nKUIT_EditID", kUIT.KUIT_EditID),
     new SqlParameter("@nKUIT_ZeiFormNo", kUIT.KUIT_ZeiFormNo),
     new SqlParameter("@nKUIT_ZeiFormDisp", !String.IsNullOrEmpty(kUIT.KUIT_ZeiFormDisp) ? kUIT.KUIT_ZeiFormDisp : (object)DBNull.Value),
-    new SqlParameter("@nKUIT_TableName", kUIT.KUIT_TableName),
+    new SqlParameter("@nKUIT_TableName", (object)kUIT.KUIT_TableName ?? DBNull.Value),
     new SqlParameter("@nKUIT_DetailName", !String.IsNullOrEmpty(kUIT.KUIT_DetailName) ? kUIT.KUIT_DetailName : (object)DBNull.Value),
-    new SqlParameter("@nKUIT_UtiwakeName", kUIT.KUIT_UtiwakeName),
+    new SqlParameter("@nKUIT_UtiwakeName", (object)kUIT.KUIT_UtiwakeName ?? DBNull.Value),
     new SqlParameter("@nKUIT_STMT_No", kUIT.KUIT_STMT_No),
     new SqlParameter("@nKUIT_MoneySort", kUIT.KUIT_MoneySort),
     new SqlParameter("@nKUIT_TLMT_No", kUIT.KUIT_TLMT_No),
     new SqlParameter("@nKUIT_Print", kUIT.KUIT_Print),
-    new SqlParameter("@nKUIT_PrintTitle", kUIT.KUIT_PrintTitle),
+    new SqlParameter("@nKUIT_PrintTitle", (object)kUIT.KUIT_PrintTitle ?? DBNull.Value),
     new SqlParameter("@nKUIT_AllTotalOPT", kUIT.KUIT_AllTotalOPT),
     new SqlParameter("@nKUIT_MiniTotalOPT", kUIT.KUIT_MiniTotalOPT),
     new SqlParameter("@nKUIT_CrlfOPT", kUIT.KUIT_CrlfOPT),
@@ -134,7 +134,7 @@ SqlParameter[] queryParams = {
     new SqlParameter("@nKUIT_SameLineOPT", kUIT.KUIT_SameLineOPT),
     new SqlParameter("@nKUIT_MaxLineCnt", kUIT.KUIT_MaxLineCnt),
     new SqlParameter("@nKUIT_TotalLine", kUIT.KUIT_TotalLine),
-    new SqlParameter("@nKUIT_JiveFormName", kUIT.KUIT_JiveFormName),
+    new SqlParameter("@nKUIT_JiveFormName", (object)kUIT.KUIT_JiveFormName ?? DBNull.Value),
     new SqlParameter("@nKUIT_RecordNo", kUIT.KUIT_RecordNo),
     new SqlParameter("@nSTMT_No", kUIT.KUIT_KDAT_No),
     new SqlParameter("@nKUIT_UtiwakeID", kUIT.KUIT_UtiwakeID),

@@ -84,7 +84,7 @@ namespace AccOpt8DAL
             }
             catch
             {
-                return (0);
+                return (-1);
             }
 
             return (0);
@@ -248,7 +248,7 @@ namespace AccOpt8DAL
             {
                 StACCLANINFO pAccLanInfo = new StACCLANINFO();
 
-                ADXLANInfo(ref pAccLanInfo);
+                nErr = ADXLANInfo(ref pAccLanInfo);
 
                 pLAN.PackageType = pAccLanInfo.PackageType;
                 pLAN.SQLServer = pAccLanInfo.SQLServer;
@@ -650,9 +650,10 @@ namespace AccOpt8DAL
                 // work file.
                 System.Xml.Serialization.XmlSerializer sw = new System.Xml.Serialization.XmlSerializer(typeof(ADXDATA[]));
 
-                System.IO.Stream stW = new System.IO.FileStream(strFileFullPath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                sw.Serialize(stW, wData);
-                stW.Close();
+                using (System.IO.Stream stW = new System.IO.FileStream(strFileFullPath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                {
+                    sw.Serialize(stW, wData);
+                }
                 return (0);
 
             }
@@ -866,16 +867,19 @@ namespace AccOpt8DAL
 
                 if (0 != ADXCURINFO(ref pADX, ref pData))
                 {
+                    ADXRelease();
                     return (-1);
                 }
 
                 if (-1 == ADXGetGengoCre())
                 {
+                    ADXRelease();
                     return (-1);
                 }
 
                 if (-1 == ADXGetGengoRel())
                 {
+                    ADXRelease();
                     return (-1);
                 }
 

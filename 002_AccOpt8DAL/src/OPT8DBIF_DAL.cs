@@ -243,7 +243,7 @@ namespace AccOpt8DAL
         public int CreateTable()
         {
             string strSql = "";
-            System.IO.StreamReader sr;
+            System.IO.StreamReader sr = null;
 
             try
             {
@@ -303,6 +303,10 @@ namespace AccOpt8DAL
                     OPT8OPT_DAL.Err_Message(108, "勘定科目内訳書");
                 }
                 return -1;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 
@@ -1703,7 +1707,10 @@ namespace AccOpt8DAL
                     {
                         // 使用状態だけ更新する
                         strSql = "UPDATE KDAT SET KDAT_UseStatus= " + KDATDB.KDAT_UseStatus + " WHERE KDAT.KDAT_DATT_ID = " + KDATDB.KDAT_DATT_ID + " ;";
-                        executeUpdateQuery(strSql);
+                        if (!executeUpdateQuery(strSql))
+                        {
+                            return -1;
+                        }
                     }
                     else
                     {
@@ -1722,7 +1729,10 @@ namespace AccOpt8DAL
 
                         strSql = "UPDATE KDAT SET KDAT_UseStatus = @nKDAT_UseStatus, KDAT_KSHT_SaishinName = @nKDAT_KSHT_SaishinName, KDAT_DATT_KaisyaName = @nKDAT_DATT_KaisyaName, KDAT_DATT_KishuDate = @nKDAT_DATT_KishuDate, KDAT_DATT_KimatuDate = @nKDAT_DATT_KimatuDate, KDAT_DATT_Kessanki = @nKDAT_DATT_Kessanki, KDAT_DATT_Biko = @nKDAT_DATT_Biko, KDAT_AccountOffice = @nKDAT_AccountOffice ";
                         strSql = strSql + "WHERE KDAT.KDAT_DATT_ID = " + KDATDB.KDAT_DATT_ID + " ;";
-                        executeUpdateQuery(strSql, sqlParameter);
+                        if (!executeUpdateQuery(strSql, sqlParameter))
+                        {
+                            return -1;
+                        }
                     }
                 }
                 else
@@ -1910,7 +1920,6 @@ namespace AccOpt8DAL
                 {
                     selectCommand.Parameters.AddRange(sqlParameter);
                 }
-                selectCommand.ExecuteNonQuery();
                 //4.データベースを抜ける。
                 myAdapter.SelectCommand = selectCommand;
                 myAdapter.Fill(dsResult);
@@ -1952,7 +1961,6 @@ namespace AccOpt8DAL
                 {
                     selectCommand.Parameters.AddRange(sqlParameter);
                 }
-                selectCommand.ExecuteNonQuery();
                 //4.データベースを抜ける。
                 myAdapter.SelectCommand = selectCommand;
                 myAdapter.Fill(dsResult);
@@ -2069,7 +2077,8 @@ namespace AccOpt8DAL
             }
             catch
             {
-                return;
+                // 失敗は呼び出し元に返す（AddTable、ResetData、MasterCopyTableは-1を返す）
+                throw;
             }
             finally
             {
@@ -2099,7 +2108,6 @@ namespace AccOpt8DAL
                 selectCommand.CommandText = _szStoreName;
                 selectCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 selectCommand.Parameters.AddRange(sqlParameter);
-                selectCommand.ExecuteNonQuery();
                 //データベースを抜ける。
                 myAdapter.SelectCommand = selectCommand;
                 myAdapter.Fill(dsResult);

@@ -40,10 +40,10 @@ namespace AccOpt8DAL
         public const int WM_MBUTTONDOWN			= 0x0207; 					// ﾏｳｽ中央ﾎﾞﾀﾝ押下時
 		public const int WM_MBUTTONUP			= 0x0208;  					// ﾏｳｽ中央ﾎﾞﾀﾝ押下解除時
 		/// <summary>
-		/// Program-defined message id for the progress bar, kept apart from the standard WM_ values
-		/// above.
+		/// Program-defined message id for the progress bar: WM_APP (0x8000) + 0x7F, kept apart from
+		/// the standard WM_ values such as WM_GETICON (0x007F).
 		/// </summary>
-		public const int PRGBAR_MSG				= 0x007F;
+		public const int PRGBAR_MSG				= 0x807F;
 
 
         /// 画面項目ﾀｲﾌﾟ
@@ -90,10 +90,7 @@ namespace AccOpt8DAL
 		// 日付印刷書式
 		public const string PRT_YYMMDD	= "yy mm dd";
 		public const string PRT_YYMM	= "yy mm";
-		/// <summary>
-		/// Unlike the display and mask forms, the month-day print format is "yy dd".
-		/// </summary>
-		public const string PRT_MMDD	= "yy dd";
+		public const string PRT_MMDD	= "mm dd";
 		public const string PRT_YY		= "yy";
 		// 金額ｴﾃﾞｨｯﾄ文字列
 		public const string FNUM_TOTAL	= "###,###,###,##0";
@@ -203,7 +200,7 @@ namespace AccOpt8DAL
 		/// ファイル処理エラー
 		public const int FILEERR_CURDATANONE = 1;
 		public const int FILEERR_COPYFILENONE = 2 ;
-		public const int FILEERR_DELETEDATAUSE = 1;
+		public const int FILEERR_DELETEDATAUSE = 3;
 		public const int FILEERR_EXPORTDATANONE = 4;
 		public const int FILEERR_EXPORTKUITNONE = 5;
 

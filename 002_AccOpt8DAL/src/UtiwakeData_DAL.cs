@@ -76,8 +76,9 @@ namespace AccOpt8DAL
 			// position 4.
 			SqlParameter[] param = { new SqlParameter("@TableName", strTableName), new SqlParameter("@DBFieldNo", nDBFieldNo + 1) };
 			DataTable dt = conn.executeSelectQuery(szQuery, param);
-			// With no match, Rows[0] throws; with several, only the first row is used, in no fixed
-			// order.
+			// A failed query or no match gives ""; with several, only the first row is used, in no
+			// fixed order.
+			if (dt == null || dt.Rows.Count == 0) return "";
 			return Convert.ToString(dt.Rows[0]["COLUMN_NAME"]);
 		}
 

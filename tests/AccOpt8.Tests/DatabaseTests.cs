@@ -49,6 +49,8 @@ namespace AccOpt8.Tests
             OPT8DBIF_DAL db = TestDatabase.Open("TDBDATA", out OPT8ADX_DAL adx);
             long no = TestDatabase.AddDataSet(db, 1);
 
+            // The forms of a registered data set are there already: adding them again fails.
+            Assert.Equal(-1, db.AddTable(no));
             Assert.Equal(21, TestDatabase.Count(db, "SELECT * FROM KUIT WHERE KUIT_KDAT_No = " + no));
             db.executeUpdateQuery("UPDATE KUIT SET KUIT_TotalLine = 0");
             Assert.Equal(0, db.InitKUIT_TotalLine(no));
@@ -74,6 +76,12 @@ namespace AccOpt8.Tests
             Assert.Equal("株式会社テスト", kdat.KDAT_DATT_KaisyaName);
             Assert.Equal(20250331, kdat.KDAT_DATT_KimatuDate);
             Assert.Equal(5, kdat.KDAT_DATT_Kessanki);
+
+            // An update that the server refuses (no company name given) is reported as failed.
+            KDATDB.KDAT_DATT_DatkaishaName = null;
+            KDATDB.KDAT_DATT_Datkessanki = 6;
+            Assert.Equal(-1, db.UpdateData(true));
+            Assert.Equal(5, KDAT_DAL.DetailKDAT_DAL(TestDatabase.Id(1)).KDAT_DATT_Kessanki);
 
             KDATDB.KDAT_UseStatus = 2;
             KDATDB.KDAT_DATT_DatkaishaName = "別名";

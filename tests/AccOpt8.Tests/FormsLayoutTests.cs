@@ -35,6 +35,11 @@ namespace AccOpt8.Tests
             KUIT read = forms[0];
             Assert.Equal(("預金の内訳", true, 2, "１", ""), (read.KUIT_PrintTitle, read.KUIT_MoneySort, (int)read.KUIT_STMT_No, read.KUIT_ZeiFormDisp, read.KUIT_DetailName));
             Assert.Equal("受取手形の内訳書", forms[1].KUIT_PrintTitle);
+
+            // A form without a print title is stored with none.
+            forms[1].KUIT_PrintTitle = null;
+            Assert.True(KUIT_BLL.UpdateKUIT(forms[1]));
+            Assert.Equal("", KUIT_BLL.GetAllKUITInfo(no)[1].KUIT_PrintTitle);
         }
 
         [Fact]

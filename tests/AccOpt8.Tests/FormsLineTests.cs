@@ -17,8 +17,7 @@ namespace AccOpt8.Tests
     }
 
     // Detail lines of every form, written by its FnnT_DAL and read back by UtiwakeData_DAL.
-    // Two columns are left alone on purpose: F15T_Area, dropped from form 15, is always stored
-    // empty, and F05T/F13T_Reason, which no layout shows, keeps what the insert wrote.
+    // F15T_Area, dropped from form 15, is always stored empty.
     public class FormsLineTests : IClassFixture<FormsLineDatabase>
     {
         readonly OPT8DBIF_DAL db;
@@ -73,11 +72,6 @@ namespace AccOpt8.Tests
             AssertLines(n, first, second);
 
             Assert.Equal(true, Call(n, "UpdateDataByLineNo", changed));
-            if (n == 5 || n == 13)
-            {
-                PropertyInfo reason = first.GetType().GetProperty($"F{n:00}T_Reason");
-                reason.SetValue(changed, reason.GetValue(first));
-            }
             AssertLines(n, changed, second);
 
             object moved = Call(n, "UpdateLineNo", changed, 3);

@@ -45,6 +45,11 @@ namespace AccOpt8.Tests
             // The plain field first, then the combo field.
             tb = UtiwakeData_DAL.GetUtiwakeDataMiniTotal(UchiwakeData_BLL.MakeSQL("F04T", 0, no, 4, 4, "2,1"), no, 4);
             Assert.Equal(new[] { 30m, 5m, 200m, 150m }, Totals(tb));
+
+            // Five fields, the most that the list takes.
+            tb = UtiwakeData_DAL.GetUtiwakeDataMiniTotal(UchiwakeData_BLL.MakeSQL("F04T", 0, no, 4, 4, "1,2,3,4,6"), no, 4);
+            Assert.Equal(new[] { 30m, 200m, 5m, 150m }, Totals(tb));
+            Assert.Equal(5, UchiwakeData_BLL.nTitleFileName);
         }
 
         [Fact]
@@ -83,6 +88,7 @@ namespace AccOpt8.Tests
                 Assert.True(F01T_DAL.InsertByUtiwakeID(new F01T { F01T_KDAT_No = no, F01T_KUIT_UtiwakeID = 1, F01T_LineNo = i + 1, F01T_Bank = lines[i].Item1, F01T_Branch = lines[i].Item2, F01T_Money = lines[i].Item3, F01T_Kind = lines[i].Item4, F01T_LastIndex = i == 3 }));
             }
             Assert.Equal("F01T_Bank", UtiwakeData_DAL.GetColumnNameByTableNameWithDBFieldNo("F01T", 4));
+            Assert.Equal("", UtiwakeData_DAL.GetColumnNameByTableNameWithDBFieldNo("F01T", 10));
 
             DataTable tb = UtiwakeData_DAL.GetUtiwakeDataMiniTotal(UchiwakeData_BLL.MakeSQL("F01T", 0, no, 1, 1, "1,2"), no, 1);
             Assert.Equal(new object[] { "Z銀行", "Z銀行", "A銀行" }, Column(tb, "F01T_Bank"));

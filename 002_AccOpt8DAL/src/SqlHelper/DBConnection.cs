@@ -52,9 +52,6 @@ namespace AccOpt8DAL.SqlHelper
 				{
 					sqlComm.Parameters.AddRange(sqlParameter);
 				}
-				// The command runs once here and again inside Fill, so the query text is executed
-				// twice per call.
-				sqlComm.ExecuteNonQuery();
 				this.myAdapter.SelectCommand = sqlComm;
 				this.myAdapter.Fill(myDataSet);
 				// Only the first result set is returned; further result sets from the query are
@@ -93,7 +90,6 @@ namespace AccOpt8DAL.SqlHelper
 				// The parameter array is not null-checked here, so a null array ends in the catch
 				// and returns null.
 				sqlComm.Parameters.AddRange(sqlParameter);
-				sqlComm.ExecuteNonQuery();
 				this.myAdapter.SelectCommand = sqlComm;
 				this.myAdapter.Fill(myDataSet);
 				dataTable = myDataSet.Tables[0];
